@@ -1,0 +1,46 @@
+using ClassLibrary1.gates;
+
+namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
+{
+    /// <summary>
+    /// Three-qubit Fourier transform: Hadamards and controlled phases, then a swap of rows 0 and 2,
+    /// then measurement.
+    /// </summary>
+    class FourierDefaultCircuitGenerator : DefaultCircuitGenerator
+    {
+        public FourierDefaultCircuitGenerator(GridManager gridManager) : base(gridManager, DefaultCircuitExtension.DefaultCircuit.Fourier)
+        {
+        }
+
+        protected override void generateContent()
+        {
+            gridManager.setGateType(0, 0, GateType.H);
+            // Each CPHASE gate shares its column with the OPEN that controls it; moving one
+            // without the other breaks the pairing.
+            gridManager.setGateType(1, 0, GateType.CPHASE90);
+            gridManager.setGateType(1, 1, GateType.OPEN);
+            gridManager.setGateType(2, 0, GateType.CPHASE45);
+            gridManager.setGateType(2, 2, GateType.OPEN);
+            gridManager.setGateType(3, 1, GateType.H);
+            gridManager.setGateType(4, 1, GateType.CPHASE90);
+            gridManager.setGateType(4, 2, GateType.OPEN);
+            gridManager.setGateType(5, 2, GateType.H);
+            // Three alternating controlled X gates at columns 7 to 9 exchange rows 0 and 2.
+            gridManager.setGateType(7, 0, GateType.X);
+            gridManager.setGateType(7, 2, GateType.OPEN);
+            gridManager.setGateType(8, 2, GateType.X);
+            gridManager.setGateType(8, 0, GateType.OPEN);
+            gridManager.setGateType(9, 0, GateType.X);
+            gridManager.setGateType(9, 2, GateType.OPEN);
+            // Measurements are staggered one column apart rather than stacked in a single column.
+            gridManager.setGateType(11, 0, GateType.MEASUREMENT);
+            gridManager.setGateType(12, 1, GateType.MEASUREMENT);
+            gridManager.setGateType(13, 2, GateType.MEASUREMENT);
+        }
+
+        protected override int getHeight()
+        {
+            return 3;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using ClassLibrary1.gates;
+using static DefaultCircuitExtension;
+
+namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
+{
+    /// <summary>
+    /// Parent entry only: offers the Shor 15 and Shor 21 variants as header sub-buttons.
+    /// </summary>
+    class ShorDefaultCircuitGenerator : DefaultCircuitGenerator
+    {
+        public ShorDefaultCircuitGenerator(GridManager gridManager) : base(gridManager, DefaultCircuitExtension.DefaultCircuit.Shor)
+        {
+        }
+
+        protected override void generateContent()
+        {
+            HeaderController.getInstance().addSubButton(DefaultCircuit.Shor15);
+            HeaderController.getInstance().addSubButton(DefaultCircuit.Shor21);
+        }
+    }
+}

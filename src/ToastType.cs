@@ -1,0 +1,4 @@
+/// <summary>
+/// Kinds of toast message; only errors are defined.
+/// </summary>
+public enum ToastType { Error }
