@@ -19,5 +19,13 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             HeaderController.getInstance().addSubButton(DefaultCircuit.DeutschConstant);
             HeaderController.getInstance().addSubButton(DefaultCircuit.DeutschBalanced);
         }
+
+        /// <summary>
+        /// A family header leaves the grid as it is, so its height is the current one.
+        /// </summary>
+        protected override int getHeight()
+        {
+            return GridManager.getHeight();
+        }
     }
 }

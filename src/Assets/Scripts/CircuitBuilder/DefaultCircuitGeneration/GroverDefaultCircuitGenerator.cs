@@ -24,5 +24,13 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             HeaderController.getInstance().addSubButton(DefaultCircuit.Grover110);
             HeaderController.getInstance().addSubButton(DefaultCircuit.Grover111);
         }
+
+        /// <summary>
+        /// A family header leaves the grid as it is, so its height is the current one.
+        /// </summary>
+        protected override int getHeight()
+        {
+            return GridManager.getHeight();
+        }
     }
 }

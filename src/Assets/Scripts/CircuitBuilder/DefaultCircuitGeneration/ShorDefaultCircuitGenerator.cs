@@ -17,5 +17,13 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             HeaderController.getInstance().addSubButton(DefaultCircuit.Shor15);
             HeaderController.getInstance().addSubButton(DefaultCircuit.Shor21);
         }
+
+        /// <summary>
+        /// A family header leaves the grid as it is, so its height is the current one.
+        /// </summary>
+        protected override int getHeight()
+        {
+            return GridManager.getHeight();
+        }
     }
 }
