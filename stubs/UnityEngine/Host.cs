@@ -71,7 +71,12 @@ namespace UnityHost
         /// </summary>
         public static GameObject find(string name)
         {
-            return live.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+            return findAll(name).FirstOrDefault();
+        }
+
+        public static List<GameObject> findAll(string name)
+        {
+            return live.Where(g => g.name == name && g.activeInHierarchy).ToList();
         }
 
         public static bool click(string name)
