@@ -12,11 +12,6 @@ namespace UnityEngine
         /// <summary>
         /// Clones a GameObject with its children and components; the clone wakes at once.
         /// </summary>
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)(Object)((GameObject)(Object)original).instantiate(null);
-        }
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)(Object)((GameObject)(Object)original).instantiate(parent);
@@ -48,11 +43,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b)
         {
             return !(a == b);
-        }
-
-        public static implicit operator bool(Object obj)
-        {
-            return obj != null;
         }
 
         public override bool Equals(object other)
