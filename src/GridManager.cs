@@ -115,9 +115,9 @@ public class GridManager : MonoBehaviour
     /// </summary>
     public void applyGate(int qubitId, int gateId, GateType gateType)
     {
-        for (int row = 0; row < rowCount; row++)
+        for (int row = 0; row < rowCount && isGate(gateType); row++)
         {
-            if (row != qubitId && isGate(gateTypes[gateId][row]) && isGate(gateType))
+            if (row != qubitId && isGate(gateTypes[gateId][row]))
             {
                 ToastManager.getInstance().showToast("Only one gate per column", ToastType.Error);
                 return;
