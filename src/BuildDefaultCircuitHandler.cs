@@ -18,14 +18,18 @@ public class BuildDefaultCircuitHandler : MonoBehaviour, IPointerClickHandler
     private static Color selectedColor = new Color(0.13333334f, 0.43921569f, 0.57647061f, 1f);
 
     /// <summary>
-    /// Static registry of live buttons: entries are added in Start and removed in OnDisable, so a
-    /// button that is re-enabled later is not added again.
+    /// Static registry of live buttons: entries are added in OnEnable and removed in OnDisable, so a
+    /// button that is re-enabled later is added again.
     /// </summary>
     private static List<BuildDefaultCircuitHandler> handlers = new List<BuildDefaultCircuitHandler>();
 
-    void Start()
+    void OnEnable()
     {
         handlers.Add(this);
+    }
+
+    void Start()
+    {
         defaultColor = gameObject.GetComponent<Image>().color;
     }
 

@@ -126,6 +126,9 @@ public class BuilderSceneTests
         Assert.Equal(Color.white, color("Preset_Grover"));
         Assert.Equal("15", label("Preset_Shor15"));
         Assert.Equal("21", label("Preset_Shor21"));
+        // Shor 15 swaps rows 4 and 6 under counting qubit 1.
+        run("click Preset_Shor15");
+        Assert.Equal(new[] { GateType.CONTROL, GateType.CONTROL, GateType.X }.Select(t => t.getColor()), new[] { 1, 4, 6 }.Select(row => color("Tile_10_" + row)));
     }
 
     [Fact]

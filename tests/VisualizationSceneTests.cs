@@ -65,6 +65,18 @@ public class VisualizationSceneTests
         Vector3 origin = JumpPositionHandler.getInstance().getJumpPosition(CameraJumpPosition.Origin);
         Assert.Equal(origin, find("Camera").transform.position);
         Assert.Equal(5, origin.y);
+        // Each arrow turns the way it is pushed out from its bar, by its amplitude's phase.
+        visualize(false, "Preset_Fourier");
+        run("click Qubit_2");
+        List<Transform> arrows = all("Arrow").Select(g => g.transform).ToList();
+        Assert.Contains(arrows, a => a.position.x - a.parent.position.x > 0 && a.position.z != a.parent.position.z);
+        foreach (Transform arrow in arrows)
+        {
+            double phase = Math.Atan2(arrow.position.z - arrow.parent.position.z, arrow.position.x - arrow.parent.position.x) * 180 / Math.PI;
+            Quaternion expected = Quaternion.Euler(90, 90 - (float)phase, 0);
+            Quaternion actual = arrow.rotation;
+            Assert.True(Math.Abs(expected.x * actual.x + expected.y * actual.y + expected.z * actual.z + expected.w * actual.w) > 0.9999);
+        }
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not Unity's code): GameObject with its components, active state and
-// the messages the engine sends (Awake on add or instantiate, OnDisable on deactivate or destroy).
+// the messages the engine sends (Awake on add or instantiate, OnEnable then and on activate, OnDisable
+// on deactivate or destroy).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,6 +51,10 @@ namespace UnityEngine
                 broadcast("OnDisable");
             }
             active = value;
+            if (value && !wasActive && activeInHierarchy)
+            {
+                broadcast("OnEnable");
+            }
         }
 
         public T GetComponent<T>()
@@ -70,6 +75,7 @@ namespace UnityEngine
             if (!isAsset)
             {
                 send(component, "Awake");
+                enable(component);
             }
             return component;
         }
@@ -106,10 +112,19 @@ namespace UnityEngine
             foreach (Component component in components.ToList())
             {
                 send(component, "Awake");
+                enable(component);
             }
             foreach (Transform child in transform.children.ToList())
             {
                 child.gameObject.wake();
+            }
+        }
+
+        private void enable(Component component)
+        {
+            if (activeInHierarchy)
+            {
+                send(component, "OnEnable");
             }
         }
 

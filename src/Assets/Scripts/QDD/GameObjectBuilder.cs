@@ -337,9 +337,9 @@ namespace Assets.Scripts.QDD
             }
             else
             {
-                // Atan covers only (-90, 90), so values with a negative real part point the same
-                // way as their mirror image.
-                angle = (float)(Math.Atan(value.Imaginary / value.Real) * 180 / Math.PI);
+                // Atan covers only (-90, 90), so values with a positive real part get the 180 that
+                // the real case above gives them.
+                angle = (float)(Math.Atan(value.Imaginary / value.Real) * 180 / Math.PI) + (value.Real > 0 ? 180 : 0);
             }
             Quaternion fact = Quaternion.Euler(
                 90f,

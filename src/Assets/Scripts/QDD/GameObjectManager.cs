@@ -24,8 +24,8 @@ namespace Assets.Scripts.QDD
         }
 
         /// <summary>
-        /// The list is not cleared afterwards, so later calls destroy the same objects again. The
-        /// null check covers a call before Awake.
+        /// The list is cleared afterwards, so later calls do not destroy the same objects again.
+        /// The null check covers a call before Awake.
         /// </summary>
         public void destroyAll()
         {
@@ -37,6 +37,7 @@ namespace Assets.Scripts.QDD
             {
                 Destroy(g);
             }
+            allObjects.Clear();
         }
 
         public void add(GameObject gameObject) 

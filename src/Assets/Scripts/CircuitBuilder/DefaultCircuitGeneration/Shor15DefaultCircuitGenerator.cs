@@ -33,7 +33,7 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             gridManager.setGateType(8, 5, GateType.X);
             gridManager.setGateType(9, 4, GateType.X);
             gridManager.setGateType(9, 6, GateType.OPEN);
-            gridManager.setGateType(10, 1, GateType.X);
+            gridManager.setGateType(10, 1, GateType.OPEN);
             gridManager.setGateType(10, 4, GateType.OPEN);
             gridManager.setGateType(10, 6, GateType.X);
             gridManager.setGateType(11, 4, GateType.X);
