@@ -1,8 +1,7 @@
 namespace ClassLibrary1.gates
 {
     /// <summary>
-    /// Grid cell and gate kinds. The names after CONTROL are other names for the same values, as
-    /// the presets and builders use them.
+    /// Grid cell and gate kinds.
     /// </summary>
     public enum GateType
     {
@@ -18,17 +17,6 @@ namespace ClassLibrary1.gates
         TInv,
         S,
         SInv,
-        CONTROL,
-        OPEN = CONTROL,
-        Vertical_Control = CONTROL,
-        Measure = M,
-        MEASUREMENT = M,
-        X1_2 = Xsqrt,
-        Y1_2 = Ysqrt,
-        T_INV = TInv,
-        Tdagger = TInv,
-        S_INV = SInv,
-        CPHASE90 = S,
-        CPHASE45 = T
+        CONTROL
     }
 }

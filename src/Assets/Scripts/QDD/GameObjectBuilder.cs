@@ -64,13 +64,13 @@ namespace Assets.Scripts.QDD
                 case GateType.X:
                     gateMat = xText;
                     break;
-                case GateType.X1_2:
+                case GateType.Xsqrt:
                     gateMat = x2Text;
                     break;
                 case GateType.Y:
                     gateMat = yText;
                     break;
-                case GateType.Y1_2:
+                case GateType.Ysqrt:
                     gateMat = y2Text;
                     break;
                 case GateType.Z:
@@ -79,16 +79,16 @@ namespace Assets.Scripts.QDD
                 case GateType.T:
                     gateMat = tText;
                     break;
-                case GateType.T_INV:
+                case GateType.TInv:
                     gateMat = invTText;
                     break;
                 case GateType.S:
                     gateMat = sText;
                     break;
-                case GateType.S_INV:
+                case GateType.SInv:
                     gateMat = invSText;
                     break;
-                case GateType.Measure:
+                case GateType.M:
                     gateMat = mText;
                     break;
                 default:

@@ -21,9 +21,9 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
         {
             gridManager.setGateType(0,0, GateType.H);
             gridManager.setGateType(1, 1, GateType.X);
-            gridManager.setGateType(1, 0, GateType.Vertical_Control);
-            gridManager.setGateType(3, 0, GateType.Measure);
-            gridManager.setGateType(4, 1, GateType.Measure);
+            gridManager.setGateType(1, 0, GateType.CONTROL);
+            gridManager.setGateType(3, 0, GateType.M);
+            gridManager.setGateType(4, 1, GateType.M);
         }
 
         /// <summary>

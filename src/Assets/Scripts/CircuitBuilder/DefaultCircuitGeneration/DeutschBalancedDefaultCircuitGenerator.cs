@@ -18,13 +18,13 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             gridManager.setGateType(0, 1, GateType.X);
             gridManager.setGateType(1, 0, GateType.H);
             gridManager.setGateType(2, 1, GateType.H);
-            // OPEN marks row 0 as the control of the X in the same column; without it the column
+            // CONTROL marks row 0 as the control of the X in the same column; without it the column
             // is a plain X on row 1.
-            gridManager.setGateType(4, 0, GateType.OPEN);
+            gridManager.setGateType(4, 0, GateType.CONTROL);
             gridManager.setGateType(4, 1, GateType.X);
             gridManager.setGateType(6, 0, GateType.H);
             // Only row 0 is measured; it alone carries the constant-or-balanced answer.
-            gridManager.setGateType(8, 0, GateType.MEASUREMENT);
+            gridManager.setGateType(8, 0, GateType.M);
         }
 
         protected override int getHeight()

@@ -21,7 +21,7 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             // 4 so both variants line up column for column.
             gridManager.setGateType(4, 1, GateType.X);
             gridManager.setGateType(6, 0, GateType.H);
-            gridManager.setGateType(8, 0, GateType.MEASUREMENT);
+            gridManager.setGateType(8, 0, GateType.M);
         }
 
         protected override int getHeight()

@@ -21,8 +21,8 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             // H, doubly controlled X, H on row 2 forms a controlled-Z, the phase flip shared by
             // oracle and diffuser.
             gridManager.setGateType(6, 2, GateType.H);
-            gridManager.setGateType(7, 0, GateType.OPEN);
-            gridManager.setGateType(7, 1, GateType.OPEN);
+            gridManager.setGateType(7, 0, GateType.CONTROL);
+            gridManager.setGateType(7, 1, GateType.CONTROL);
             gridManager.setGateType(7, 2, GateType.X);
             gridManager.setGateType(8, 2, GateType.H);
             // Diffusion step: H, X, controlled-Z, X, H on all three rows.
@@ -33,8 +33,8 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             gridManager.setGateType(16, 1, GateType.X);
             gridManager.setGateType(17, 2, GateType.X);
             gridManager.setGateType(18, 2, GateType.H);
-            gridManager.setGateType(19, 0, GateType.OPEN);
-            gridManager.setGateType(19, 1, GateType.OPEN);
+            gridManager.setGateType(19, 0, GateType.CONTROL);
+            gridManager.setGateType(19, 1, GateType.CONTROL);
             gridManager.setGateType(19, 2, GateType.X);
             gridManager.setGateType(20, 2, GateType.H);
             gridManager.setGateType(21, 0, GateType.X);
@@ -46,8 +46,8 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             // Second Grover iteration, a copy of the first shifted 24 columns right; the loop
             // below relies on that offset.
             gridManager.setGateType(30, 2, GateType.H);
-            gridManager.setGateType(31, 0, GateType.OPEN);
-            gridManager.setGateType(31, 1, GateType.OPEN);
+            gridManager.setGateType(31, 0, GateType.CONTROL);
+            gridManager.setGateType(31, 1, GateType.CONTROL);
             gridManager.setGateType(31, 2, GateType.X);
             gridManager.setGateType(32, 2, GateType.H);
             gridManager.setGateType(36, 0, GateType.H);
@@ -57,8 +57,8 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             gridManager.setGateType(40, 1, GateType.X);
             gridManager.setGateType(41, 2, GateType.X);
             gridManager.setGateType(42, 2, GateType.H);
-            gridManager.setGateType(43, 0, GateType.OPEN);
-            gridManager.setGateType(43, 1, GateType.OPEN);
+            gridManager.setGateType(43, 0, GateType.CONTROL);
+            gridManager.setGateType(43, 1, GateType.CONTROL);
             gridManager.setGateType(43, 2, GateType.X);
             gridManager.setGateType(44, 2, GateType.H);
             gridManager.setGateType(45, 0, GateType.X);

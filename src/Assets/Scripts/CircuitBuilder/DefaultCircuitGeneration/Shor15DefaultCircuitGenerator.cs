@@ -18,47 +18,47 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             gridManager.setGateType(0, 0, GateType.H);
             gridManager.setGateType(1, 1, GateType.H);
             gridManager.setGateType(2, 2, GateType.H);
-            // Each column pairs OPEN controls with X targets; columns 7 and 10 hold two controls
+            // Each column pairs CONTROL cells with X targets; columns 7 and 10 hold two controls
             // and one target.
-            gridManager.setGateType(4, 2, GateType.OPEN);
+            gridManager.setGateType(4, 2, GateType.CONTROL);
             gridManager.setGateType(4, 4, GateType.X);
-            gridManager.setGateType(5, 2, GateType.OPEN);
+            gridManager.setGateType(5, 2, GateType.CONTROL);
             gridManager.setGateType(5, 5, GateType.X);
-            gridManager.setGateType(6, 3, GateType.OPEN);
+            gridManager.setGateType(6, 3, GateType.CONTROL);
             gridManager.setGateType(6, 5, GateType.X);
-            gridManager.setGateType(7, 1, GateType.OPEN);
+            gridManager.setGateType(7, 1, GateType.CONTROL);
             gridManager.setGateType(7, 3, GateType.X);
-            gridManager.setGateType(7, 5, GateType.OPEN);
-            gridManager.setGateType(8, 3, GateType.OPEN);
+            gridManager.setGateType(7, 5, GateType.CONTROL);
+            gridManager.setGateType(8, 3, GateType.CONTROL);
             gridManager.setGateType(8, 5, GateType.X);
             gridManager.setGateType(9, 4, GateType.X);
-            gridManager.setGateType(9, 6, GateType.OPEN);
-            gridManager.setGateType(10, 1, GateType.OPEN);
-            gridManager.setGateType(10, 4, GateType.OPEN);
+            gridManager.setGateType(9, 6, GateType.CONTROL);
+            gridManager.setGateType(10, 1, GateType.CONTROL);
+            gridManager.setGateType(10, 4, GateType.CONTROL);
             gridManager.setGateType(10, 6, GateType.X);
             gridManager.setGateType(11, 4, GateType.X);
-            gridManager.setGateType(11, 6, GateType.OPEN);
+            gridManager.setGateType(11, 6, GateType.CONTROL);
             // The three-qubit inverse Fourier block, the same layout as the Fourier preset shifted
             // 21 columns right, acts on rows 0 to 2 only.
             gridManager.setGateType(21, 0, GateType.H);
-            gridManager.setGateType(22, 0, GateType.CPHASE90);
-            gridManager.setGateType(22, 1, GateType.OPEN);
-            gridManager.setGateType(23, 0, GateType.CPHASE45);
-            gridManager.setGateType(23, 2, GateType.OPEN);
+            gridManager.setGateType(22, 0, GateType.S);
+            gridManager.setGateType(22, 1, GateType.CONTROL);
+            gridManager.setGateType(23, 0, GateType.T);
+            gridManager.setGateType(23, 2, GateType.CONTROL);
             gridManager.setGateType(24, 1, GateType.H);
-            gridManager.setGateType(25, 1, GateType.CPHASE90);
-            gridManager.setGateType(25, 2, GateType.OPEN);
+            gridManager.setGateType(25, 1, GateType.S);
+            gridManager.setGateType(25, 2, GateType.CONTROL);
             gridManager.setGateType(26, 2, GateType.H);
             gridManager.setGateType(27, 0, GateType.X);
-            gridManager.setGateType(27, 2, GateType.OPEN);
+            gridManager.setGateType(27, 2, GateType.CONTROL);
             gridManager.setGateType(28, 2, GateType.X);
-            gridManager.setGateType(28, 0, GateType.OPEN);
+            gridManager.setGateType(28, 0, GateType.CONTROL);
             gridManager.setGateType(29, 0, GateType.X);
-            gridManager.setGateType(29, 2, GateType.OPEN);
+            gridManager.setGateType(29, 2, GateType.CONTROL);
             // Only the counting rows 0 to 2 are measured; the work rows are left unmeasured.
-            gridManager.setGateType(31, 0, GateType.MEASUREMENT);
-            gridManager.setGateType(32, 1, GateType.MEASUREMENT);
-            gridManager.setGateType(33, 2, GateType.MEASUREMENT);
+            gridManager.setGateType(31, 0, GateType.M);
+            gridManager.setGateType(32, 1, GateType.M);
+            gridManager.setGateType(33, 2, GateType.M);
         }
 
         protected override int getHeight()

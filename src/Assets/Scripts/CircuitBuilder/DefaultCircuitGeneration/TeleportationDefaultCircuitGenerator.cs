@@ -16,19 +16,19 @@ namespace Assets.Scripts.CircuitBuilder.DefaultCircuitGeneration
             // H then controlled X from row 1 to row 2 builds the shared entangled pair.
             gridManager.setGateType(0, 1, GateType.H);
             gridManager.setGateType(1, 2, GateType.X);
-            gridManager.setGateType(1, 1, GateType.OPEN);
+            gridManager.setGateType(1, 1, GateType.CONTROL);
             gridManager.setGateType(2, 1, GateType.X);
-            gridManager.setGateType(2, 0, GateType.OPEN);
+            gridManager.setGateType(2, 0, GateType.CONTROL);
             gridManager.setGateType(3, 0, GateType.H);
             // Measurements at columns 5 and 6 must come before the corrections at 8 and 9 that
             // they control.
-            gridManager.setGateType(5, 0, GateType.MEASUREMENT);
-            gridManager.setGateType(6, 1, GateType.MEASUREMENT);
+            gridManager.setGateType(5, 0, GateType.M);
+            gridManager.setGateType(6, 1, GateType.M);
             // Corrections: X on row 2 controlled by row 1, then Z on row 2 controlled by row 0.
             gridManager.setGateType(8, 2, GateType.X);
-            gridManager.setGateType(8, 1, GateType.OPEN);
+            gridManager.setGateType(8, 1, GateType.CONTROL);
             gridManager.setGateType(9, 2, GateType.Z);
-            gridManager.setGateType(9, 0, GateType.OPEN);
+            gridManager.setGateType(9, 0, GateType.CONTROL);
         }
 
         protected override int getHeight()
