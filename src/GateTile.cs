@@ -77,11 +77,11 @@ public class GateTile : MonoBehaviour, IPointerClickHandler, IPointerEnterHandle
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
-        GridManager.getInstance().applyGate(qubitId, gateId, GridManager.getInstance().GetGateType());
+        GridManager.getInstance().applyGate(qubitId, gateId, GridManager.getInstance().getGateType());
     }
     public void OnPointerEnter(PointerEventData eventData)
     {
-        GateType gateType = GridManager.getInstance().GetGateType();
+        GateType gateType = GridManager.getInstance().getGateType();
         Color color = gateType.getColor();
         // Halving alpha marks the preview, e.g. H at alpha 1 becomes 0.5. EMPTY (alpha 0.04)
         // becomes 0.02.

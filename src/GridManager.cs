@@ -91,7 +91,7 @@ public class GridManager : MonoBehaviour
         addColumnButton.GetComponent<AddColumnHandler>().setGateId(column);
     }
 
-    public GateType GetGateType()
+    public GateType getGateType()
     {
         return gateType;
     }

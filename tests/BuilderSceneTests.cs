@@ -19,7 +19,7 @@ public class BuilderSceneTests
     public void pickedGateIsPreviewedAtHalfAlphaAndLeavingRestoresTheTile()
     {
         run("click Gate_X", "enter Tile_0_0");
-        Assert.Equal(GateType.X, GridManager.getInstance().GetGateType());
+        Assert.Equal(GateType.X, GridManager.getInstance().getGateType());
         Color x = GateType.X.getColor();
         Assert.Equal(new Color(x.r, x.g, x.b, 0.5f), color("Tile_0_0"));
         Assert.Equal("X", label("Tile_0_0"));
