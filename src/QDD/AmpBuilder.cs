@@ -49,6 +49,6 @@ namespace QDD
             }
         }
 
-        protected abstract Vector3 getPosition(int vIndex, Vector vector, double amplitude, int leve);
+        protected abstract Vector3 getPosition(int vIndex, Vector vector, double amplitude, int level);
     }
 }

@@ -185,18 +185,18 @@ namespace Assets.Scripts.QDD
         }
 
         /// <summary>
-        /// Draws a line between input state withIndexFrom and output withIndexTo. Both ends use x =
+        /// Draws a line between input state widthIndexFrom and output widthIndexTo. Both ends use x =
         /// 2 * index + 3 and the rows are 5.7 deep. For 0 to 1 the centre is x = 4, the length is
         /// about 6.04, and the tilt is about -19.3 degrees.
         /// </summary>
-        public void generateBitDiagonal(int level, int withIndexFrom, int withIndexTo, Color color)
+        public void generateBitDiagonal(int level, int widthIndexFrom, int widthIndexTo, Color color)
         {
-            float xPos = withIndexFrom + withIndexTo + 3;
-            float xWidth = Math.Abs(withIndexFrom - withIndexTo) * 2;
+            float xPos = widthIndexFrom + widthIndexTo + 3;
+            float xWidth = Math.Abs(widthIndexFrom - widthIndexTo) * 2;
             float yWidth = 5.7f;
             float overallWidth = (float) Math.Sqrt(Math.Pow(yWidth, 2) + Math.Pow(xWidth, 2)) / 2;
             double angle = Math.Atan(xWidth / yWidth);
-            if (withIndexTo > withIndexFrom)
+            if (widthIndexTo > widthIndexFrom)
             {
                 angle *= -1;
             }
@@ -350,10 +350,10 @@ namespace Assets.Scripts.QDD
             arrowTransform.transform.rotation = targetQuaternion;
             // Pushes the arrow a quarter unit out in the phase direction, in the xz-plane.
             arrowTransform.transform.position = arrowTransform.position + new Vector3((float)value.Real, 0, (float)value.Imaginary).normalized / 4;
-            float level = Convert.ToSingle(Math.Abs(amplitude) * getAmplitudeHeightMultiplier(v.getQubitCount()));
+            float height = Convert.ToSingle(Math.Abs(amplitude) * getAmplitudeHeightMultiplier(v.getQubitCount()));
             // The prefab parent is scaled by the bar height, so dividing z by that height keeps
             // the arrow thickness the same.
-            arrowTransform.localScale = new Vector3(0.02f, 0.2f, 0.05f / level);
+            arrowTransform.localScale = new Vector3(0.02f, 0.2f, 0.05f / height);
         }
 
         /// <summary>
@@ -365,8 +365,8 @@ namespace Assets.Scripts.QDD
             int qubitCount = v.getQubitCount();
             GameObject amplitudeBlock = gameObjectManager.InstantiateQDD(amplitudePrefab, new Vector3(position.x,0,position.z), Quaternion.identity);
             amplitudeBlock.transform.GetChild(0).position = position;
-            float yOffset = Convert.ToSingle(Math.Abs(amplitude) * getAmplitudeHeightMultiplier(qubitCount));
-            amplitudeBlock.transform.GetChild(0).localScale = new Vector3(1, yOffset, 1);
+            float height = Convert.ToSingle(Math.Abs(amplitude) * getAmplitudeHeightMultiplier(qubitCount));
+            amplitudeBlock.transform.GetChild(0).localScale = new Vector3(1, height, 1);
             Color color = defAmpColor;
             if (!useDec && ToggleAmpColorHandler.useColor())
             {

@@ -35,14 +35,14 @@ namespace Assets.Scripts.Util
                 return new Color(red, 0, 1 - red);
             }
             if (c.Phase > -System.Math.PI / 2 ) {
-                // For a phase of -pi/4 this gives blue = 0.5, so the colour is (0, 0.5, 0.5).
-                float blue = (float)((-c.Phase / System.Math.PI)*2);
-                return new Color(0, blue, 1 - blue);
+                // For a phase of -pi/4 this gives green = 0.5, so the colour is (0, 0.5, 0.5).
+                float green = (float)((-c.Phase / System.Math.PI)*2);
+                return new Color(0, green, 1 - green);
             }
             else {
                 // Ranges from 0 at -pi/2 up to about 1 as the phase nears -pi.
-                float green = (float)(((-c.Phase-System.Math.PI/2) / System.Math.PI)*2);
-                return new Color(green, 1 - green, 0);
+                float red = (float)(((-c.Phase-System.Math.PI/2) / System.Math.PI)*2);
+                return new Color(red, 1 - red, 0);
             }
         }
     }
