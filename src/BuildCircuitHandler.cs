@@ -13,7 +13,7 @@ public class BuildCircuitHandler : MonoBehaviour, IPointerClickHandler
 
     public void OnPointerClick(PointerEventData eventData)
     {
-        gridManager.GetComponent<GridManager>().switchScene();
+        gridManager.switchScene();
     }
 
 }

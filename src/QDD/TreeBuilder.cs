@@ -44,7 +44,6 @@ namespace QDD {
             }
             else
             {
-                // No gate node here; the leaf sits in the current slot.
                 root = widthIndex;
             }
 

@@ -103,7 +103,6 @@ namespace Assets.Scripts.QDD
                         ),
                     Quaternion.identity);
             g.GetComponent<Renderer>().material.color = gate.getGateType().getColor();
-            string abbreviation = gate.getGateType().getAbbr();
 
             // The material is set on every child of the gate prefab.
             for (int i = 0; i < g.transform.childCount; i++) {
@@ -341,13 +340,11 @@ namespace Assets.Scripts.QDD
                 // the real case above gives them.
                 angle = (float)(Math.Atan(value.Imaginary / value.Real) * 180 / Math.PI) + (value.Real > 0 ? 180 : 0);
             }
-            Quaternion fact = Quaternion.Euler(
+            arrowTransform.transform.rotation = Quaternion.Euler(
                 90f,
                 270-angle,
                 0
             );
-            Quaternion targetQuaternion = Quaternion.identity * fact;
-            arrowTransform.transform.rotation = targetQuaternion;
             // Pushes the arrow a quarter unit out in the phase direction, in the xz-plane.
             arrowTransform.transform.position = arrowTransform.position + new Vector3((float)value.Real, 0, (float)value.Imaginary).normalized / 4;
             float height = Convert.ToSingle(Math.Abs(amplitude) * getAmplitudeHeightMultiplier(v.getQubitCount()));
